@@ -1,0 +1,41 @@
+using System;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Each test starts on a fresh stand-in, with the scripts' static fields back at their defaults.
+public abstract class SceneTest
+{
+	protected SceneTest()
+	{
+		Host.Reset();
+		foreach (var t in typeof(Movement).Assembly.GetTypes())
+			foreach (var f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				if (!f.IsLiteral && !f.IsInitOnly && !t.IsGenericTypeDefinition)
+					f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+	}
+
+	// Builds an object holding the script (and the parts it asks for), fills the public fields a
+	// scene would with objects of their own, lets wire set the rest, then activates it.
+	protected static T Make<T>(Action<T> wire = null, params Type[] parts) where T : MonoBehaviour
+	{
+		var go = new GameObject(typeof(T).Name);
+		go.SetActive(false);
+		foreach (var p in parts) go.AddComponent(p);
+		var script = go.AddComponent<T>();
+		foreach (var f in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
+		{
+			var type = f.FieldType;
+			if (f.GetValue(script) != null || type.Assembly != typeof(GameObject).Assembly || !typeof(UnityEngine.Object).IsAssignableFrom(type)) continue;
+			if (type == typeof(GameObject)) f.SetValue(script, new GameObject(f.Name));
+			else if (type == typeof(Transform)) f.SetValue(script, new GameObject(f.Name).transform);
+			else if (typeof(Component).IsAssignableFrom(type)) f.SetValue(script, new GameObject(f.Name).AddComponent(type));
+			else f.SetValue(script, Activator.CreateInstance(type));
+		}
+		wire?.Invoke(script);
+		go.SetActive(true);
+		return script;
+	}
+}
