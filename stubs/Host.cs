@@ -16,7 +16,6 @@ namespace UnityEngine
 		public static double frameLength = 0.02;
 		internal static double time, fixedLeft;
 		internal static int frame;
-		static bool inFrame;
 
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly Dictionary<Object, double> doomed = new Dictionary<Object, double>();
@@ -70,7 +69,6 @@ namespace UnityEngine
 
 		public static void Frame()
 		{
-			inFrame = true;
 			frame++;
 			double dt = frameLength * Time.timeScale;
 			time += dt;
@@ -91,25 +89,24 @@ namespace UnityEngine
 				d.Key.destroyed = true;
 				if (d.Key is GameObject g) objects.Remove(g);
 			}
-			if (nextScene != null) Load(nextScene, true);
+			if (nextScene != null) EndLoad();
 			down.Clear(); up.Clear();
-			inFrame = false;
 		}
 
 		// The scene becomes the active one at the end of the frame; every object not kept ends.
-		internal static AsyncOperation Load(object scene, bool now = false)
+		internal static AsyncOperation Load(object scene)
 		{
-			loading ??= new AsyncOperation();
 			nextScene = scene;
-			if (!inFrame || now)
-			{
-				sceneName = scene as string ?? (scene is int i && i < scenes.Count ? scenes[i] : "");
-				sceneIndex = scene is int n ? n : scenes.IndexOf(sceneName);
-				foreach (var o in objects.Where(o => !o.kept).ToList()) { o.destroyed = true; objects.Remove(o); }
-				loading.isDone = true;
-				loading = null; nextScene = null;
-			}
-			return loading;
+			return loading ??= new AsyncOperation();
+		}
+
+		static void EndLoad()
+		{
+			sceneName = nextScene as string ?? (nextScene is int i && i < scenes.Count ? scenes[i] : "");
+			sceneIndex = nextScene is int n ? n : scenes.IndexOf(sceneName);
+			foreach (var o in objects.Where(o => !o.kept).ToList()) { o.destroyed = true; objects.Remove(o); }
+			loading.isDone = true;
+			loading = null; nextScene = null;
 		}
 
 		static void Each(string method, bool start)

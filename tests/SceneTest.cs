@@ -17,6 +17,13 @@ public abstract class SceneTest
 					f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
 	}
 
+	protected static T[] Parts<T>(int count) where T : Component
+	{
+		var parts = new T[count];
+		for (int i = 0; i < count; i++) parts[i] = new GameObject(typeof(T).Name + i).AddComponent<T>();
+		return parts;
+	}
+
 	// Builds an object holding the script (and the parts it asks for), fills the public fields a
 	// scene would with objects of their own, lets wire set the rest, then activates it.
 	protected static T Make<T>(Action<T> wire = null, params Type[] parts) where T : MonoBehaviour

@@ -53,7 +53,7 @@ public class Fade : MonoBehaviour {
 
 		}
 
-		if (activeFade == true && cg.alpha < 0) {
+		if (activeFade == true && cg.alpha < 1) {
 
 			cg.alpha += 0.5f * Time.deltaTime;
 
