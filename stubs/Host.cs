@@ -6,7 +6,10 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
+
+[assembly: InternalsVisibleTo("tests")]
 
 namespace UnityEngine
 {

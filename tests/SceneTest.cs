@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -15,6 +16,22 @@ public abstract class SceneTest
 			foreach (var f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
 				if (!f.IsLiteral && !f.IsInitOnly && !t.IsGenericTypeDefinition)
 					f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+	}
+
+	protected static int Count(string name) => Host.objects.Count(o => o.name == name);
+
+	// The host delivers a contact from a new object with that tag.
+	protected static GameObject Touch(Component target, string tag, string message = "OnCollisionEnter")
+	{
+		var other = new GameObject(tag) { tag = tag };
+		target.gameObject.SendMessage(message, message == "OnTriggerEnter" ? other.AddComponent<BoxCollider>() : new Collision(other));
+		return other;
+	}
+
+	protected static void RunUntil(Func<bool> done)
+	{
+		for (int i = 0; i < 20000 && !done(); i++) Host.Frame();
+		Assert.True(done());
 	}
 
 	protected static T[] Parts<T>(int count) where T : Component
