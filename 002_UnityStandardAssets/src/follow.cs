@@ -117,8 +117,8 @@ public class follow : MonoBehaviour {
 
 	void OnCollisionEnter(Collision other)
 	{
-		// && binds tighter than ||, so a "gordao" loses life on any collision, not only bullets.
-		if(other.gameObject.tag == "bala" && gameObject.tag == "monstro" || gameObject.tag == "gordao")
+		// A "monstro" or a "gordao" loses 1 life a bullet.
+		if(other.gameObject.tag == "bala" && (gameObject.tag == "monstro" || gameObject.tag == "gordao"))
 		{
 			life -=1;
 		}
