@@ -114,10 +114,10 @@ namespace UnityEngine
 
 		static void Each(string method, bool start)
 		{
-			foreach (var o in objects.ToList())
-				foreach (var b in o.components.OfType<MonoBehaviour>().ToList())
+			foreach (var o in objects.ToArray())
+				for (int i = 0; i < o.components.Count; i++)
 				{
-					if (b.Gone || !o.active || !b.enabled || !b.started && !start) continue;
+					if (!(o.components[i] is MonoBehaviour b) || b.Gone || !o.active || !b.enabled || !b.started && !start) continue;
 					if (!b.started) { b.started = true; Call(b, "Start"); }
 					Call(b, method);
 				}

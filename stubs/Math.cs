@@ -125,7 +125,6 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public static float Floor(float f) => MathF.Floor(f);
-		public static int RoundToInt(float f) => (int)MathF.Round(f, MidpointRounding.ToEven);
 		public static float Clamp(float v, float min, float max) => v < min ? min : v > max ? max : v;
 	}
 

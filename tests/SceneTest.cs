@@ -37,7 +37,11 @@ public abstract class SceneTest
 	protected static T[] Parts<T>(int count) where T : Component
 	{
 		var parts = new T[count];
-		for (int i = 0; i < count; i++) parts[i] = new GameObject(typeof(T).Name + i).AddComponent<T>();
+		for (int i = 0; i < count; i++)
+		{
+			var go = new GameObject(typeof(T).Name + i);
+			parts[i] = go.GetComponent<T>() ?? go.AddComponent<T>();
+		}
 		return parts;
 	}
 

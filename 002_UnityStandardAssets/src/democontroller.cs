@@ -118,9 +118,7 @@ public class democontroller : MonoBehaviour {
 		timer += Time.deltaTime;
 
 		timertoshow =(Mathf.Floor(timer/60));
-        // Seconds are rounded, so the display can show e.g. "1:60" just before the minute ticks
-        // over.
-        timertoshowseconds =(Mathf.RoundToInt(timer%60));
+        timertoshowseconds =(Mathf.Floor(timer%60));
 
 		txt.text = timertoshow.ToString() + ":"+ timertoshowseconds.ToString();
 		}
