@@ -49,7 +49,7 @@ namespace UnityEngine
 			Time.time = Time.deltaTime = 0; Time.timeScale = 1;
 			Screen.width = 1280; Screen.height = 720; Screen.fullScreen = false;
 			GUI.color = Color.white;
-			Random.InitState(Environment.TickCount);
+			Random.InitState(0);
 		}
 
 		// A template the host keeps, as a prefab: it is copied by Instantiate and never runs itself.

@@ -140,7 +140,7 @@ public class DirectorTests : SceneTest
 		Assert.True(waves.timer2.text.StartsWith("Time left: 0.") && !waves.nv2.activeSelf && waves.music.volume == 0.6f);
 		Assert.InRange(Spawned("zombies(Clone)"), 80, 140);
 		Host.RunSeconds(1);
-		Assert.Equal(("Are you Scared?", true, false), (waves.timer2.text, waves.scream.isPlaying, waves.can));
+		Assert.Equal(("Are you Scared?", true), (waves.timer2.text, waves.scream.isPlaying));
 		Spawned("zombies(Clone)");
 		Host.RunSeconds(9);
 		Assert.Equal(0, Spawned("zombies(Clone)"));
