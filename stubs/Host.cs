@@ -15,8 +15,8 @@ namespace UnityEngine
 {
 	public static class Host
 	{
-		public const double fixedStep = 0.02;
-		public static double frameLength = 0.02;
+		// A frame lasts 0.02 s, as does a fixed step, at time scale 1.
+		const double step = 0.02;
 		internal static double time, fixedLeft;
 		internal static int frame;
 
@@ -30,8 +30,7 @@ namespace UnityEngine
 		static AsyncOperation loading;
 		static object nextScene;
 
-		// The build's scene list, by index; the active scene; and the records.
-		public static readonly List<string> scenes = new List<string>();
+		// The active scene, and the records.
 		public static string sceneName = "";
 		public static int sceneIndex;
 		public static int quality;
@@ -43,8 +42,8 @@ namespace UnityEngine
 		{
 			foreach (var o in objects.ToList()) o.destroyed = true;
 			objects.Clear(); doomed.Clear(); waiting.Clear(); held.Clear(); down.Clear(); up.Clear(); axes.Clear(); prefs.Clear();
-			scenes.Clear(); log.Clear(); movies.Clear(); urls.Clear(); drawn.Clear();
-			time = fixedLeft = 0; frame = 0; frameLength = 0.02; loading = null; nextScene = null;
+			log.Clear(); movies.Clear(); urls.Clear(); drawn.Clear();
+			time = fixedLeft = 0; frame = 0; loading = null; nextScene = null;
 			sceneName = ""; sceneIndex = quality = 0; quit = false;
 			Time.time = Time.deltaTime = 0; Time.timeScale = 1;
 			Screen.width = 1280; Screen.height = 720; Screen.fullScreen = false;
@@ -73,12 +72,12 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			frame++;
-			double dt = frameLength * Time.timeScale;
+			double dt = step * Time.timeScale;
 			time += dt;
 			Time.time = (float)time;
-			for (fixedLeft += dt; fixedLeft >= fixedStep - 1e-9; fixedLeft -= fixedStep)
+			for (fixedLeft += dt; fixedLeft >= step - 1e-9; fixedLeft -= step)
 			{
-				Time.deltaTime = (float)fixedStep;
+				Time.deltaTime = (float)step;
 				Each("FixedUpdate", true);
 			}
 			Time.deltaTime = (float)dt;
@@ -105,8 +104,8 @@ namespace UnityEngine
 
 		static void EndLoad()
 		{
-			sceneName = nextScene as string ?? (nextScene is int i && i < scenes.Count ? scenes[i] : "");
-			sceneIndex = nextScene is int n ? n : scenes.IndexOf(sceneName);
+			sceneName = nextScene as string ?? "";
+			sceneIndex = nextScene as int? ?? -1;
 			foreach (var o in objects.Where(o => !o.kept).ToList()) { o.destroyed = true; objects.Remove(o); }
 			loading.isDone = true;
 			loading = null; nextScene = null;

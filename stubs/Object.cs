@@ -30,7 +30,7 @@ namespace UnityEngine
 			if (!Host.doomed.TryGetValue(obj, out var was) || at < was) Host.doomed[obj] = at;
 		}
 
-		public static void DontDestroyOnLoad(Object target) => ((target as Component)?.gameObject ?? (GameObject)target).kept = true;
+		public static void DontDestroyOnLoad(Object target) => ((GameObject)target).kept = true;
 
 		// Copies the object with its components and their field values; references to the
 		// original's own parts point at the copy's.
@@ -120,7 +120,6 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 		public Transform transform => gameObject.transform;
-		public override string name { get => gameObject.name; set => gameObject.name = value; }
 		internal override bool Gone => destroyed || gameObject.destroyed;
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
 	}

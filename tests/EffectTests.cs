@@ -67,13 +67,14 @@ public class EffectTests : SceneTest
 	{
 		var shortLived = Make<destroyontime>(d => d.time = 3);
 		var tempinho = Make<tempinho>();
-		var nix = Make<mynix>();
-		nix.transform.position = new Vector3(0, 7, 0);
+		var prefab = Host.Prefab("nix");
+		prefab.AddComponent<destroyontime>().time = 4;
+		Make<mynix>(n => { n.nix = prefab; n.transform.position = new Vector3(0, 7, 0); });
 		Host.RunSeconds(2.9);
 		Assert.True(shortLived != null && GameObject.Find("nix(Clone)").transform.position.y == 7);
 		Host.RunSeconds(0.2);
 		Assert.True(shortLived == null && tempinho != null);
 		Host.RunSeconds(2);
-		Assert.True(tempinho == null && Count("nix(Clone)") == 1);
+		Assert.True(tempinho == null && Count("nix(Clone)") == 0 && prefab != null);
 	}
 }
