@@ -1,6 +1,5 @@
 // Stand-in of the engine packages the scripts name: navigation, post-processing, the screen
 // overlay image effect and the cross-platform input manager, kept as records.
-using System.Collections.Generic;
 
 namespace UnityEngine.AI
 {

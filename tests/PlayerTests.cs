@@ -171,14 +171,14 @@ public class PlayerTests : SceneTest
 		Assert.Equal(350, turret.transform.localEulerAngles.x, 1);
 		Assert.Equal(20, turret.transform.localEulerAngles.y, 1);
 
-		CrossPlatformInputManager.SetButtonDown("Fire");
+		Host.Press(KeyCode.B);
 		Host.RunSeconds(0.15);
 		Assert.Equal((2, -1, true), (Count("bullet(Clone)"), turret.pentes[0], turret.cam.GetBool("shake")));
 		Host.RunSeconds(1);
 		Assert.True(turret.pentes[0] > 20);
 		RunUntil(() => Time.timeScale == 0.5f);
 		Host.RunSeconds(0.55);
-		CrossPlatformInputManager.SetButtonUp("Fire");
+		Host.Release(KeyCode.B);
 		Host.Run(1);
 		Assert.Equal((1f, false), (Time.timeScale, turret.cam.GetBool("shake")));
 	}
