@@ -10,8 +10,7 @@ namespace UnityEngine
 	public class Object
 	{
 		internal bool destroyed;
-		string objectName;
-		public virtual string name { get => objectName; set => objectName = value; }
+		public string name { get; set; }
 		internal virtual bool Gone => destroyed;
 
 		// A destroyed object equals null, as in the engine.
