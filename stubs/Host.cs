@@ -37,12 +37,14 @@ namespace UnityEngine
 		public static bool quit;
 		public static readonly List<string> log = new List<string>(), movies = new List<string>(), urls = new List<string>();
 		public static readonly List<Color> drawn = new List<Color>();
+		// The build's scene list, in build order, which ties an index to its name; the host fills it.
+		public static readonly List<string> scenes = new List<string>();
 
 		public static void Reset()
 		{
 			foreach (var o in objects.ToList()) o.destroyed = true;
 			objects.Clear(); doomed.Clear(); waiting.Clear(); held.Clear(); down.Clear(); up.Clear(); axes.Clear(); prefs.Clear();
-			log.Clear(); movies.Clear(); urls.Clear(); drawn.Clear();
+			log.Clear(); movies.Clear(); urls.Clear(); drawn.Clear(); scenes.Clear();
 			time = fixedLeft = 0; frame = 0; loading = null; nextScene = null;
 			sceneName = ""; sceneIndex = quality = 0; quit = false;
 			Time.time = Time.deltaTime = 0; Time.timeScale = 1;
@@ -104,8 +106,8 @@ namespace UnityEngine
 
 		static void EndLoad()
 		{
-			sceneName = nextScene as string ?? "";
-			sceneIndex = nextScene as int? ?? -1;
+			sceneIndex = nextScene as int? ?? scenes.IndexOf(nextScene as string);
+			sceneName = nextScene as string ?? scenes.ElementAtOrDefault(sceneIndex) ?? "";
 			foreach (var o in objects.Where(o => !o.kept).ToList()) { o.destroyed = true; objects.Remove(o); }
 			loading.isDone = true;
 			loading = null; nextScene = null;

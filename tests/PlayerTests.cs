@@ -100,7 +100,8 @@ public class PlayerTests : SceneTest
 	[Fact]
 	public void Movement_takes_damage_and_pickups_and_dies()
 	{
-		Application.LoadLevel(3);
+		Host.scenes.AddRange(new[] { "menu", "loadscene", "survest" });
+		Application.LoadLevel("survest");
 		Host.Run(1);
 		var player = MakePlayer();
 		for (int i = 0; i < 10; i++) Touch(player, "zombie", "OnCollisionStay");
@@ -125,7 +126,17 @@ public class PlayerTests : SceneTest
 		Host.RunSeconds(11.9);
 		Assert.True(player != null);
 		Host.RunSeconds(0.2);
-		Assert.True(player == null && Application.loadedLevel == 3);
+		Assert.True(player == null && Application.loadedLevel == 2 && Application.loadedLevelName == "survest");
+		player = MakePlayer();
+		player.RestartSurvivor();
+		Host.Run(1);
+		Assert.True(player != null);
+		Application.LoadLevel("Survivor");
+		Host.Run(1);
+		player = MakePlayer();
+		player.RestartSurvivor();
+		Host.Run(1);
+		Assert.True(player == null && Application.loadedLevelName == "Survivor");
 	}
 
 	[Fact]

@@ -394,6 +394,7 @@ public class Movement : MonoBehaviour {
     public void RestartSurvivor()
     {
         Restart_ = true;
+        StartCoroutine (restart (0));
     }
 	void granadatonormal(){
 		cangranada = true;
