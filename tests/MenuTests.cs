@@ -19,6 +19,12 @@ public class MenuTests : SceneTest
 		Assert.Equal((1, 1), (configcontroller.idiomindex, PlayerPrefs.GetInt("idiomindex")));
 		config.Idiom();
 		Assert.Equal((2, 2), (configcontroller.idiomindex, PlayerPrefs.GetInt("idiomindex")));
+		foreach (var level in new[] { 2, 3, 1 })
+		{
+			config.Quality();
+			Host.Run(1);
+			Assert.Equal((level - 1, level), (Host.quality, PlayerPrefs.GetInt("lvlindex")));
+		}
 
 		Application.LoadLevel("menu");
 		Host.Run(1);

@@ -68,7 +68,22 @@ public class configcontroller : MonoBehaviour {
 		}
 	}
 
+	/// <summary>
+	/// Steps 1 -> 2 -> 3 -> 1; FixedUpdate applies and saves it. Any other value is left as is.
+	/// </summary>
 	public void Quality()
 	{
+		if(lvlindex == 1)
+		{
+			lvlindex = 2;
+		}
+		else if(lvlindex == 2)
+		{
+			lvlindex = 3;
+		}
+		else if(lvlindex == 3)
+		{
+			lvlindex = 1;
+		}
 	}
 }
