@@ -87,8 +87,14 @@ public class DirectorTests : SceneTest
 		Host.RunSeconds(4);
 		Assert.True(demo.lycan.activeSelf && demo.block.activeSelf && demo.animmonstrovindoebatendonaparede == null && !Movement.dontposforcuts);
 		democontroller.terminou = true;
+		democontroller.zombaudsizecount = 29;
 		Host.Run(1);
 		Assert.Equal(4, Application.loadedLevel);
+		Application.LoadLevel(2);
+		Host.Run(1);
+		demo = MakeDemo(1, 2);
+		Host.Run(2);
+		Assert.Equal((2, 0.3f), (Application.loadedLevel, demo.zombaudsize.volume));
 	}
 
 	[Fact]

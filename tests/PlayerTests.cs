@@ -287,11 +287,15 @@ public class PlayerTests : SceneTest
 	public void Carro_dies_and_restarts_its_level()
 	{
 		var car = MakeCar("carro2");
+		Touch(car, "ativarmonstro");
 		car.life = -1;
 		Host.RunSeconds(1);
 		Assert.True(car.lt.enabled && !car.cv1.activeSelf && car.cv2.alpha > 0.4f);
 		Host.RunSeconds(2.1);
 		Assert.True(car == null && Application.loadedLevelName == "carro2");
+		MakeCar("carro2");
+		Host.Run(1);
+		Assert.False(zombiescontrolcar.dont);
 	}
 
 	[Fact]

@@ -24,6 +24,7 @@ public class carro : MonoBehaviour {
 	void Start () {
 
 		sc = SceneManager.GetActiveScene();
+		zombiescontrolcar.dont = false;
 
         black = GameObject.FindGameObjectWithTag("pretolindo").GetComponent<CanvasGroup>();
 	}

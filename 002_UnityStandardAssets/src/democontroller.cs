@@ -49,6 +49,8 @@ public class democontroller : MonoBehaviour {
 		count = true;
 		movie = "Middlebosscoming.mp4";
 		can = true;
+		terminou = false;
+		zombaudsizecount = 0;
 
 		Invoke("objetivosumir",4);
 
