@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.AI;
 using Xunit;
@@ -124,15 +125,15 @@ public class EnemyTests : SceneTest
 		Assert.InRange(Count("rock(Clone)"), 9, 10);
 		Assert.True(boss.lycanfloor.activeSelf && boss.GetComponent<BoxCollider>().enabled && floor.GetBool("smash"));
 		Host.RunSeconds(5.1);
-		Assert.True(boss.correndo && !floor.GetBool("smash"));
+		Assert.True(boss.flamethower.isPlaying && !floor.GetBool("smash") && Host.waiting.Count(r => r.method == "Decision") == 1);
 
 		Touch(boss, "bala");
 		Touch(boss, "bum");
 		Host.Run(1);
 		Assert.Equal(267f / 300, boss.lifebar.fillAmount, 4);
 		for (int i = 0; i < 9; i++) Touch(boss, "bum");
-		Host.Run(1);
-		Assert.True(floor.GetBool("morto") && boss.cabou);
+		Host.Run(2);
+		Assert.True(floor.GetBool("morto") && boss.cabou && Host.waiting.Count(r => r.method == "Reallydead") == 1);
 		Host.RunSeconds(11.9);
 		Assert.False(democontroller.terminou);
 		Host.RunSeconds(0.2);

@@ -38,7 +38,7 @@ public class lycan : MonoBehaviour {
 		distance = Vector3.Distance(pl.transform.position, transform.position);
 		// The morto/cabou guards keep the death sequence to one run: morto is cleared and cabou
 		// set in the same frame.
-		if(life <= 0)
+		if(life <= 0 && !cabou)
 			morto = true;
 		if(!morto && !cabou){
 		if(correndo){
@@ -97,12 +97,13 @@ public class lycan : MonoBehaviour {
 				Debug.LogError("voando");
 			}
 		}
-		// smash stays true until Alltonormal runs, so Alltonormal is invoked again every frame
-		// during that time.
+		// smash is a one-frame trigger, cleared at the end so Alltonormal is invoked only once
+		// per landing.
 		if(smash){
 			Invoke("Alltonormal",5);
 			lycflooranim.SetBool("startfly",false);
 			lycflooranim.SetBool("smash",true);
+			smash = false;
 		}
 		}
 		if(morto){
