@@ -77,7 +77,9 @@ namespace UnityEngine
 		public float volume { get => v; set => v = Mathf.Clamp(value, 0, 1); }
 		public float pitch = 1;
 		public bool isPlaying;
-		public void Play() => isPlaying = true;
+		// How many times Play started the sound from its beginning, a record for the tests.
+		internal int plays;
+		public void Play() { isPlaying = true; plays++; }
 		public void PlayOneShot(AudioClip clip) => isPlaying = true;
 	}
 

@@ -125,6 +125,7 @@ namespace UnityEngine
 	{
 		public static float Floor(float f) => MathF.Floor(f);
 		public static float Clamp(float v, float min, float max) => v < min ? min : v > max ? max : v;
+		public static float Min(float a, float b) => a < b ? a : b;
 	}
 
 	public static class Random

@@ -86,9 +86,11 @@ namespace UnityEngine
 		public Transform transform => (Transform)components[0];
 		public bool activeSelf => active;
 
+		// Deactivating an object stops its behaviours' coroutines, as the engine does; invokes stay.
 		public void SetActive(bool value)
 		{
 			active = value;
+			if (!value) Host.waiting.RemoveAll(r => r.method == null && r.owner.gameObject == this);
 			Host.Wake(this);
 		}
 

@@ -141,12 +141,17 @@ public class DirectorTests : SceneTest
 	[Fact]
 	public void ControladorSurvive_runs_three_waves_with_pauses_then_the_final_scene()
 	{
-		var waves = Make<ControladorSurvive>(c => c.pontos = Parts<Transform>(6));
+		var waves = Make<ControladorSurvive>(c =>
+		{
+			c.pontos = Parts<Transform>(6);
+			var spawner = c.nv2.AddComponent<zombiescontrol2>();
+			(spawner.pontos, spawner.zombies) = (c.pontos, new GameObject("z2"));
+		});
 		Host.RunSeconds(59.9);
 		Assert.True(waves.timer2.text.StartsWith("Time left: 0.") && !waves.nv2.activeSelf && waves.music.volume == 0.6f);
 		Assert.InRange(Spawned("zombies(Clone)"), 80, 140);
 		Host.RunSeconds(1);
-		Assert.Equal(("Are you Scared?", true), (waves.timer2.text, waves.scream.isPlaying));
+		Assert.Equal(("Are you Scared?", 1), (waves.timer2.text, waves.scream.plays));
 		Spawned("zombies(Clone)");
 		Host.RunSeconds(9);
 		Assert.Equal(0, Spawned("zombies(Clone)"));
@@ -155,10 +160,13 @@ public class DirectorTests : SceneTest
 		Host.RunSeconds(120);
 		Assert.Equal(("Is that your best? Fight, soldier", false), (waves.timer2.text, waves.nv2.activeSelf));
 		Assert.InRange(Spawned("zombies(Clone)"), 170, 260);
+		Spawned("z2(Clone)");
 		Host.RunSeconds(10);
 		Assert.True(waves.timer2.text.StartsWith("Time left: 179.") && waves.nv2.activeSelf && waves.nv3.activeSelf);
+		waves.nv2.GetComponent<zombiescontrol2>().can = true;
 		Host.RunSeconds(180);
 		Assert.Equal(("Very well...", false), (waves.timer2.text, waves.nv3.activeSelf));
+		Assert.InRange(Spawned("z2(Clone)"), 4, 30);
 		Host.RunSeconds(6.8);
 		Assert.Equal("", Application.loadedLevelName);
 		Host.RunSeconds(0.5);

@@ -64,11 +64,12 @@ public class EnemyTests : SceneTest
 		Touch(gordao, "bala");
 		Touch(monstro, "bala");
 		Assert.Equal((4f, 4f), (gordao.life, monstro.life));
+		for (int i = 0; i < 4; i++) Touch(monstro, "bala");
 
 		var burning = MakeZombie("gordao", 0.01f);
 		Touch(burning, "wild", "OnTriggerEnter");
 		Host.Run(7);
-		Assert.True(burning == null && burning.wild.activeSelf && Count("burnt(Clone)") == 1);
+		Assert.True(burning == null && burning.wild.activeSelf && Count("burnt(Clone)") == 1 && monstro == null);
 	}
 
 	[Fact]

@@ -71,6 +71,7 @@ public class PlayerTests : SceneTest
 	public void Movement_throws_molotovs_and_grenades_within_their_limits()
 	{
 		var player = MakePlayer();
+		Time.timeScale = 0.5f;
 		Host.Press(KeyCode.N);
 		Host.RunSeconds(1);
 		Assert.Equal((1, 0.15f, false), (Count("molotov(Clone)"), MathF.Round(player.molotovcontorno.fillAmount, 2), player.can2));
@@ -93,7 +94,7 @@ public class PlayerTests : SceneTest
 		Host.RunSeconds(2.1);
 		Assert.Equal((6, 0f, false), (Count("granada(Clone)"), player.granadescountshow.fillAmount, shake.GetBool("shake")));
 		Touch(player, "granadebox");
-		Host.Run(1);
+		Host.Run(2);
 		Assert.Equal(0.5f, player.granadescountshow.fillAmount);
 	}
 
@@ -192,6 +193,12 @@ public class PlayerTests : SceneTest
 		Host.Release(KeyCode.B);
 		Host.Run(1);
 		Assert.Equal((1f, false), (Time.timeScale, turret.cam.GetBool("shake")));
+		Host.Press(KeyCode.B);
+		RunUntil(() => Time.timeScale == 0.5f);
+		Host.Release(KeyCode.B);
+		Make<pause>().Pause();
+		Host.RunSeconds(0.55);
+		Assert.Equal((0.05f, false), (Time.timeScale, turret.cam.GetBool("shake")));
 	}
 
 	[Fact]

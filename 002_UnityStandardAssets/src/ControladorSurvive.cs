@@ -11,6 +11,7 @@ public bool can;
 public Text timer2;
 public float tm1,StopTempo,StopTempo2,StopFinal,segs,segs2,segs3,FinalSceneChange;
 public bool sw,Stop,tw,finalScene;
+bool stopped;
 public GameObject nv2,nv3;
 public AudioSource scream,music,music2;
 
@@ -59,10 +60,14 @@ public AudioSource scream,music,music2;
 		if (Stop) {
 			
 			can = false;
-			scream.Play ();
-			music2.Play ();
+			// The scream and music start once, when a pause begins, and are not restarted.
+			if (!stopped) {
+				scream.Play ();
+				music2.Play ();
+			}
 			
 		}
+		stopped = Stop;
 		
 		// sw marks that the first wave is over, so the first-wave timer is not shown again after
 		// segs runs out.
@@ -110,7 +115,9 @@ public AudioSource scream,music,music2;
 			timer2.color = Color.red;
 			StopTempo2 -= Time.deltaTime;
 			
-			nv2.SetActive (false);
+			// Only during the pause: the third wave keeps nv2 on.
+			if (StopTempo2 > 0f)
+				nv2.SetActive (false);
 			
 			sw = false;
 			tw = true;

@@ -42,7 +42,7 @@ string movie;
 		}
 	}
 
-	void FixedUpdate(){
+	void Update(){
 
 		// sceneNumber is static and is never set in this class, so it must be assigned before this
 		// scene runs.

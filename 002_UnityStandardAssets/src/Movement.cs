@@ -24,6 +24,7 @@ public class Movement : MonoBehaviour {
 	public bool[] tocomarma;
 	public Transform mol;
 	private bool lockstates;
+	private bool molotovpress;
 	public Transform cam, localcam;
 	public Animator anim;
 	public ParticleSystem fire, fire2;
@@ -106,10 +107,14 @@ public class Movement : MonoBehaviour {
 			Invoke ("bumnow", 2);
 			cangranada = false;
 		}
+		// A press is kept for the next physics step, which may not come in the frame of the press.
+		if (CrossPlatformInputManager.GetButtonDown ("molotov") || Input.GetKeyDown(KeyCode.N)) {
+			molotovpress = true;
+		}
 	}
 	void FixedUpdate () {
 		lifeaux = life;
-		if (CrossPlatformInputManager.GetButtonDown ("molotov") && can2 || Input.GetKeyDown(KeyCode.N) && can2) {
+		if (molotovpress && can2) {
 			Instantiate (molotov, mol.transform.position, mol.transform.rotation);
 			can2 = false;
 			audi.PlayOneShot (audios [2]);
@@ -118,6 +123,7 @@ public class Movement : MonoBehaviour {
 			// cooldown frees can2.
 			molotovcontorno.fillAmount = 0;
 		}
+		molotovpress = false;
 		if (can2 == false) {
 			molotovcontorno.fillAmount += 0.15f * Time.deltaTime;
 		}
@@ -319,7 +325,7 @@ public class Movement : MonoBehaviour {
 			life = life - 40;
 		}
 		if (other.gameObject.tag == "lifebox") {
-			life += 20;
+			life = Mathf.Min (life + 20, 500);
 			Destroy (other.gameObject);
 		}
 		// Adds 3 capped at 6: 2 becomes 5, 4 becomes 6.
@@ -361,9 +367,10 @@ public class Movement : MonoBehaviour {
     }
 	IEnumerator backtonormal (float wait){
 		yield return new WaitForSeconds (wait);
-		if (configcontroller.lvlindex == 1) {
+		// A pause set during the slow motion keeps its own time scale.
+		if (Time.timeScale == 0.4f && configcontroller.lvlindex == 1) {
 			Time.timeScale = 0.9f;
-		} else {
+		} else if (Time.timeScale == 0.4f) {
 			Time.timeScale = 1;
 		}
 		audi.pitch = 1;

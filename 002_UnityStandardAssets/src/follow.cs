@@ -47,13 +47,16 @@ public class follow : MonoBehaviour {
 		if(target != null)
 		 distance = Vector3.Distance(target.position, transform.position);
         
-		 // Normal zombies die once when tomorto is set by a hit; the "gordao" branch uses life
-		 // -1000 so its death runs only once.
+		 // Zombies die when a hit sets tomorto or their life runs out (bullets on a monstro, fire);
+		 // both branches set life to -1000 so a death runs only once.
 		 if(gameObject.tag != "gordao")
 		 {
+		 if(life <= 0 && life > -500)
+			tomorto = true;
 		 if(life <= 0 && tomorto)
 		 {
 		tomorto = false;
+		life = -1000;
 		if(!tobumbado)
 		{
 		Instantiate(morto, deadplace.transform.position, transform.rotation);

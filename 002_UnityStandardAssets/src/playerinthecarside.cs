@@ -59,7 +59,7 @@ public class playerinthecarside : MonoBehaviour {
 					pentes[0] -= 1;
 					fire.Emit(1);
 			}
-			else if(CrossPlatformInputManager.GetButtonUp("Fire") || Input.GetKeyUp(KeyCode.B)){
+			else if(!CrossPlatformInputManager.GetButton("Fire") && !Input.GetKey(KeyCode.B)){
 				cam.SetBool("shake", false);
 			}
 			// An empty clip is marked -1 so the reload starts only once, and the bar refills over
@@ -87,7 +87,9 @@ public class playerinthecarside : MonoBehaviour {
 	}
 	IEnumerator backtonormal(float wait){
 		yield return new WaitForSeconds(wait);
-		Time.timeScale = 1;
+		// A pause set during the slow motion keeps its own time scale.
+		if(Time.timeScale == 0.5f)
+			Time.timeScale = 1;
 		audiaux.pitch = 1;
 	}
 	IEnumerator Returntofire(float wait){
