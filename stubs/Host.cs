@@ -168,7 +168,7 @@ namespace UnityEngine
 		{
 			foreach (var r in waiting.ToList())
 			{
-				if (r.owner.Gone || r.method == null && !r.owner.gameObject.active) { waiting.Remove(r); continue; }
+				if (r.owner.Gone) { waiting.Remove(r); continue; }
 				bool due = endOfFrame ? r.wait is WaitForEndOfFrame
 					: !(r.wait is WaitForEndOfFrame) && r.frame < frame && time >= r.at - 1e-6 && (!(r.wait is AsyncOperation a) || a.isDone);
 				if (!due) continue;

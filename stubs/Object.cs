@@ -134,7 +134,11 @@ namespace UnityEngine
 	{
 		internal bool awoken, started;
 
-		public void StartCoroutine(IEnumerator routine) => Host.Step(new Host.Routine { owner = this, routine = routine });
+		// An inactive object starts no coroutine, and deactivating it stops them (SetActive).
+		public void StartCoroutine(IEnumerator routine)
+		{
+			if (gameObject.active) Host.Step(new Host.Routine { owner = this, routine = routine });
+		}
 		public void Invoke(string methodName, float time) =>
 			Host.waiting.Add(new Host.Routine { owner = this, method = methodName, at = Host.time + time, frame = Host.frame });
 	}
