@@ -128,9 +128,7 @@ public class Movement : MonoBehaviour {
 			molotovcontorno.fillAmount += 0.15f * Time.deltaTime;
 		}
 		float moveHorizontal = CrossPlatformInputManager.GetAxis ("Horizontal");
-		float moveHorizontalanti = CrossPlatformInputManager.GetAxis ("Horizontal");
 		float moveVertical = CrossPlatformInputManager.GetAxis ("Vertical");
-		life = life;
 		// 500 is full health, so 250 shows half the bar.
 		bar.fillAmount = life / 500;
 		granadescountshow.fillAmount = granadecount / 6f;
@@ -160,7 +158,7 @@ public class Movement : MonoBehaviour {
 		}
 		// Overrides the speed chosen above when moving along the negative horizontal axis with
 		// near-zero vertical input.
-		if((moveHorizontalanti < 0 && moveVertical < 0.2f) && moveVertical > -0.2f){
+		if((moveHorizontal < 0 && moveVertical < 0.2f) && moveVertical > -0.2f){
 			anim.SetFloat ("speed",1);
 		}
 		// This repeats every physics step while life stays at or below 0. Each pass invokes its
@@ -181,16 +179,15 @@ public class Movement : MonoBehaviour {
 			}
 		}
 		if (dontposforcuts == false) {
-			cam.transform.rotation = cam.transform.rotation;
 			cam.transform.position = localcam.transform.position;
 		}
 		if ((CrossPlatformInputManager.GetButton("Fire") && can && life > 0)|| Input.GetKey(KeyCode.B) && can && life > 0) {
 			if (automatic == true && tocomarma [0] && pentes [0] > 0) {
 				// The upper bound is exclusive: 2 in 85 shots trigger slow motion, against 8 in 35
 				// for the shotgun.
-				int teord = UnityEngine.Random.Range (0, 85);
+				int sort = UnityEngine.Random.Range (0, 85);
 				audi.PlayOneShot (audios [0]);
-				if (teord < 2) {
+				if (sort < 2) {
 					Slowmo ();
 				}
 				can = false;
@@ -203,9 +200,9 @@ public class Movement : MonoBehaviour {
                 animgun.SetTrigger ("aut");
 			}
 			if (shotgun == true && tocomarma [1] && pentes [1] > 0) {
-				int teord = UnityEngine.Random.Range (0, 35);
+				int sort = UnityEngine.Random.Range (0, 35);
 				audi.PlayOneShot (audios [3]);
-				if (teord < 8) {
+				if (sort < 8) {
 					Slowmo ();
 				}
 				can = false;
@@ -270,7 +267,6 @@ public class Movement : MonoBehaviour {
 			anim.SetBool ("bum",true);
 			tonobum = true;
 			leveibum = false;
-			transform.rotation = transform.rotation;
 		}
 		if(tonobum == true){
 			rb.isKinematic = true;
