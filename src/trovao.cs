@@ -9,10 +9,10 @@ public class trovao : MonoBehaviour {
 		int sorter = UnityEngine.Random.Range(1,500);
 		if(sorter <3 ){
 			lt.enabled = true;
-			StartCoroutine(bakctonormal(0.4f));
+			StartCoroutine(backtonormal(0.4f));
 		}
 	}
-	IEnumerator bakctonormal(float wait){
+	IEnumerator backtonormal(float wait){
 		yield return new WaitForSeconds(wait);
 		lt.enabled = false;
 	}
