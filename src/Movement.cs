@@ -358,8 +358,7 @@ public class Movement : MonoBehaviour {
 		StartCoroutine (backtonormal (0.5f));
 	}
     void Restart(){
-        int sertificasao = Application.loadedLevel;
-        Application.LoadLevel(sertificasao);
+        Application.LoadLevel(Application.loadedLevel);
     }
 	IEnumerator backtonormal (float wait){
 		yield return new WaitForSeconds (wait);
